@@ -308,7 +308,7 @@ namespace EasyCSR
                         e.ErrorString = "请指定统一社会信用代码";
                         e.ValidateOK = false;
                     }
-                    else if (cmbCertType.SelectedIndex > 0 && txt_Post.Text.Length != 11)
+                    else if (cmbCertType.SelectedIndex > 0 && txt_Post.Text.Length != 18)
                     {
                         e.ErrorString = "身份证长度应是18位！";
                         e.ValidateOK = false;
