@@ -1,5 +1,6 @@
 namespace EasyCSR.About
 {
+    using System.Reflection;
     using System.Windows.Forms;
 
     /// <summary>
@@ -9,11 +10,13 @@ namespace EasyCSR.About
     {
         public ValdaLorForm()
         {
+            AssemblyName program = typeof(ValdaLorForm).Assembly.GetName();
+
             Label lbl_Product = new Label();
             lbl_Product.AutoSize = true;
             lbl_Product.Location = new System.Drawing.Point(12, 15);
             lbl_Product.Name = "lbl_Product";
-            lbl_Product.Text = Application.ProductName + " V" + typeof(ValdaLorForm).Assembly.GetName().Version;
+            lbl_Product.Text = program.Name + " V" + program.Version;
 
             Button btn_Close = new Button();
             btn_Close.DialogResult = DialogResult.OK;
@@ -31,7 +34,7 @@ namespace EasyCSR.About
             MinimizeBox = false;
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
-            Text = Application.ProductName;
+            Text = program.Name;
         }
     }
 }
