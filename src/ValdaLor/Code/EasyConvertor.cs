@@ -340,7 +340,7 @@ namespace ValdaLor.Code
                 if (s.Substring(3, 12) != "000000000000")
                 {
                     if (s.Substring(3, 3) != "000")
-                        T = T + " و";
+                        T = T + " و ";
                 }
             }
             if (s.Substring(3, 3) != "000")
@@ -351,7 +351,7 @@ namespace ValdaLor.Code
                 // group.
                 if (s.Substring(6, 9) != "000000000")
                 {
-                    T = T + " و";
+                    T = T + " و ";
                 }
             }
             else
@@ -360,14 +360,14 @@ namespace ValdaLor.Code
                 // still follow the top group. For example, 5 followed by twelve zeros reads as
                 // five thousand billion.
                 if (s.Substring(0, 3) != "000")
-                    T = T + " میلیارد و";
+                    T = T + " میلیارد و ";
             }
             if (s.Substring(6, 3) != "000")
             {
                 T = T + C3d(s.Substring(6, 3)) + " میلیون";
                 if (s.Substring(9, 6) != "000000")
                 {
-                    T = T + " و";
+                    T = T + " و ";
                 }
             }
             if (s.Substring(9, 3) != "000")
@@ -375,7 +375,7 @@ namespace ValdaLor.Code
                 T = T + C3d(s.Substring(9, 3)) + " هزار";
                 if (s.Substring(12, 3) != "000")
                 {
-                    T = T + " و";
+                    T = T + " و ";
                 }
             }
             if (s.Substring(12, 3) != "000")
@@ -383,11 +383,11 @@ namespace ValdaLor.Code
                 T = T + C3d(s.Substring(12, 3));
             }
 
-            // Strip one trailing " و", which is exactly 2 chars long and left behind when every
+            // Strip one trailing " و ", which is exactly 3 chars long and left behind when every
             // group after it was zero.
-            if (T.EndsWith(" و"))
+            if (T.EndsWith(" و "))
             {
-                return T.Substring(0, T.Length - 2);
+                return T.Substring(0, T.Length - 3);
             }
             return T;
         }
