@@ -596,7 +596,7 @@ namespace ValdaLor.Code
             else
             {
                 if (s.Substring(0, 3) != "000")
-                    ans = ans + " میلیارد و";
+                    ans = ans + " میلیارد و ";
             }
             if (s.Substring(6, 3) != "000")
             {
