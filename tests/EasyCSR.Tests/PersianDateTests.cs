@@ -56,6 +56,7 @@ namespace EasyCSR.Tests
             Assert.Equal("", PersianDateHelper.ToWordsTwoDigits("1a"));
             Assert.Equal("یک هزار و دویست", Farsi.IntConvertor("1200"));
             Assert.Equal("نامشخص", Farsi.IntConvertor(""));
+            Assert.Equal("پنج هزار میلیارد و یک هزار", Farsi.IntConvertor("5000000001000"));
             Assert.Equal("یک هزار و دویست", new EasyConvertor().IntConvertor("1200"));
             Assert.Equal("دو میلیون", new EasyConvertor().IntConvertor("2000000"));
         }
