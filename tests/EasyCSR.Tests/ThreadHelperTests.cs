@@ -15,7 +15,7 @@ namespace EasyCSR.Tests
     /// </summary>
     public class ThreadHelperTests
     {
-        private static void FromWorker(Form form, Action set)
+        private static void FromWorker(Action set)
         {
             Thread worker = new Thread(() => set());
             worker.Start();
@@ -41,10 +41,10 @@ namespace EasyCSR.Tests
                 List<int> setOn = new List<int>();
                 label.TextChanged += (sender, e) => setOn.Add(Thread.CurrentThread.ManagedThreadId);
 
-                FromWorker(form, () => CallbackHelper.SetText(label, "one"));
-                FromWorker(form, () => ControlInvoker.SetControlText(label, "two"));
-                FromWorker(form, () => CallbackHelper.SetProgressValue(bar, 40));
-                FromWorker(form, () => ControlInvoker.IncrementProgressBar(bar));
+                FromWorker(() => CallbackHelper.SetText(label, "one"));
+                FromWorker(() => ControlInvoker.SetControlText(label, "two"));
+                FromWorker(() => CallbackHelper.SetProgressValue(bar, 40));
+                FromWorker(() => ControlInvoker.IncrementProgressBar(bar));
 
                 Assert.Equal("two", label.Text);
                 Assert.Equal(41, bar.Value);
