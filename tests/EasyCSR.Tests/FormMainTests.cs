@@ -223,6 +223,7 @@ namespace EasyCSR.Tests
             // copies as literal digits.
             Assert.Equal("1236938", phone.Text);
         }
+
         [Fact]
         public void DomainRule_NeedsAFieldWithoutHttpThatMatchesThePattern()
         {
