@@ -188,6 +188,9 @@ namespace EasyCSR
             if (txt_Department.Enabled)
                 csr.CompanyDivision = txt_Department.Text;
 
+            if (txt_Organization.Enabled)
+                csr.Company = txt_Organization.Text;
+
             if (txt_Email.Enabled)
                 csr.EmailAddress = txt_Email.Text;
 
