@@ -370,9 +370,9 @@ namespace PersianCalendarUtilities
             string Y = pc.GetYear(d).ToString();
             string M = pc.GetMonth(d).ToString();
             string D = pc.GetDayOfMonth(d).ToString();
-            // Every "و" in the year's words becomes a space. For example, "یک هزار و ..." becomes
-            // words separated by spaces, with no joining "و".
-            Y = NumberToWords(Y).Replace('و', ' ');
+            // Every joining " و " in the year's words becomes spaces, so "یک هزار و ..." becomes
+            // words separated by spaces, while a "و" inside a word such as "دو" stays.
+            Y = NumberToWords(Y).Replace(" و ", "   ");
             D = NumberToWords(D);
             M = ToWordsSecondary(M);
             return D + "_" + M + "_" + Y;

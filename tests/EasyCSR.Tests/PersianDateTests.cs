@@ -67,6 +67,7 @@ namespace EasyCSR.Tests
             Assert.Equal("یک فروردین هزار و چهارصد و سه", Farsi.GetShamsiDateLetter(Nowruz1403));
             Assert.Equal("نه مرداد نود و هشت", new EasyConvertor().DateConvertor("1398/05/09"));
             Assert.Equal("یک فروردین یک هزار و چهارصد و سه", new EasyConvertor().DateConvertor("1403/01/01"));
+            Assert.Equal("یک_farvardin_یک هزار   چهارصد   دو", PersianDateHelper.FormatPersianDateSpelledOut(new DateTime(2023, 3, 21)));
         }
 
         [Fact]
