@@ -17,6 +17,8 @@ namespace EasyCSR.Tests
             Assert.Equal("4AKGDSL*dddjdb*", Numeral.EAN13("4006381333930"));
             // Twelve digits are a UPC-A code: a leading 0, and its own check digit dropped.
             Assert.Equal(Numeral.EAN13("0036000291452"), Numeral.EAN13("036000291452"));
+            // Eight digits are an EAN-8 code: "90000" before it, and its own check digit dropped.
+            Assert.Equal(Numeral.EAN13("9000012345670"), Numeral.EAN13("12345670"));
         }
 
         [Fact]

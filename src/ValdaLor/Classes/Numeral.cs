@@ -17,7 +17,7 @@ namespace ValdaLor.Classes
             }
             else if (chaine.Length == 8)
             {
-                chaine = "9" + chaine.Substring(0, 7);
+                chaine = "90000" + chaine.Substring(0, 7);
             }
             else if (chaine.Length < 12)
             {
