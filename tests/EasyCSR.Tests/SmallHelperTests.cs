@@ -18,6 +18,7 @@ namespace EasyCSR.Tests
             Assert.False(Internet.IsValidIP("203.0.113.7:70000"));
             Assert.False(Internet.IsValidIP("203.0.113"));
             Assert.False(Internet.IsValidIP("203.0.113.x"));
+            Assert.False(Internet.IsValidIP("256.0.113.7"));
             Assert.False(Internet.IsValidIP("::1"));
         }
 
@@ -27,6 +28,23 @@ namespace EasyCSR.Tests
             Assert.Equal(86400, Zaman.GetUnixTime(new DateTime(1970, 1, 2)));
             Assert.Equal(new DateTime(1970, 1, 2, 0, 0, 0, DateTimeKind.Utc), Zaman.UnixTimeToDateTime(86400).ToUniversalTime());
             Assert.InRange(Zaman.GetUnixTime(), Zaman.GetUnixTime(DateTime.UtcNow) - 5, Zaman.GetUnixTime(DateTime.UtcNow));
+        }
+
+        [Fact]
+        public void Zaman_RoundTripsThroughLocalTime()
+        {
+            string zone = Environment.GetEnvironmentVariable("TZ");
+            Environment.SetEnvironmentVariable("TZ", "Asia/Tehran");
+            TimeZoneInfo.ClearCachedData();
+            try
+            {
+                Assert.Equal(1700000000, Zaman.GetUnixTime(Zaman.UnixTimeToDateTime(1700000000)));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", zone);
+                TimeZoneInfo.ClearCachedData();
+            }
         }
 
         [Fact]
@@ -67,7 +85,8 @@ namespace EasyCSR.Tests
             Assert.Equal(0xF2345678u, (uint)bits);
             Assert.False(bits[0]);
             Assert.Throws<InvalidOperationException>(() => bits[28, 31] = 0x10);
-            Assert.Throws<ArgumentException>(() => bits[0, 0] = 1);
+            bits[0, 0] = 1;
+            Assert.Equal(0xF2345679u, (uint)bits);
         }
 
         [Fact]
@@ -79,7 +98,9 @@ namespace EasyCSR.Tests
             Assert.Equal(0xFF22334455667788UL, (ulong)bits);
             bits[63] = false;
             Assert.True(bits.HasRank(0x8UL) && !bits[63]);
-            Assert.Throws<ArgumentException>(() => bits[0, 0]);
+            Assert.Equal(0UL, bits[0, 0]);
+            bits[0, 0] = 1;
+            Assert.Equal(0x7F22334455667789UL, (ulong)bits);
             Assert.Throws<InvalidOperationException>(() => bits[0, 3] = 16);
         }
     }

@@ -37,7 +37,7 @@ namespace ValdaLor.Classes
                 return false;
             }
 
-            if (!Regex.IsMatch(ipVal, "^(\\d{1,4})\\.(\\d{1,4})\\.(\\d{1,4})\\.(\\d{1,4})$"))
+            if (!Regex.IsMatch(ipVal, "^((25[0-5]|2[0-4]\\d|1?\\d?\\d)\\.){3}(25[0-5]|2[0-4]\\d|1?\\d?\\d)$"))
             {
                 return false;
             }

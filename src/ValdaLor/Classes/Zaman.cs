@@ -11,16 +11,15 @@ namespace ValdaLor.Classes
 
         public static long GetUnixTime(DateTime dt)
         {
-            // The ticks are relabelled as UTC, not converted, so a local dt is read as if it were
-            // UTC.
-            DateTime utcTime = new DateTime(dt.Ticks, DateTimeKind.Utc);
+            // A local dt is converted to UTC; any other dt is read as UTC.
+            DateTime utcTime = dt.Kind == DateTimeKind.Local ? dt.ToUniversalTime() : new DateTime(dt.Ticks, DateTimeKind.Utc);
             return (long)(utcTime - new DateTime(1970, 1, 1)).TotalSeconds;
         }
 
         public static DateTime UnixTimeToDateTime(long unixTime)
         {
             DateTime dtDateTime = new DateTime(1970, 1, 1, 0, 0, 0, 0, System.DateTimeKind.Utc);
-            // The result is local time, so passing it to GetUnixTime(dt) is off by the UTC offset.
+            // The result is local time, which GetUnixTime(dt) converts back to UTC.
             dtDateTime = dtDateTime.AddSeconds(unixTime).ToLocalTime();
             return dtDateTime;
         }

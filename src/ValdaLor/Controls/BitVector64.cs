@@ -43,7 +43,7 @@ namespace ValdaLor.Controls
 		{
 			get
 			{
-				if (start > end || start > 63 || start < 0 || end > 63 || end < 1)
+				if (start > end || start > 63 || start < 0 || end > 63 || end < 0)
 				{
 					throw new ArgumentException();
 				}
@@ -55,7 +55,7 @@ namespace ValdaLor.Controls
 
 			set
 			{
-				if (start > end || start > 63 || start < 0 || end > 63 || end < 1)
+				if (start > end || start > 63 || start < 0 || end > 63 || end < 0)
 				{
 					throw new ArgumentException();
 				}
