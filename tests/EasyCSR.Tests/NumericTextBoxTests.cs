@@ -1,4 +1,6 @@
+using System.Globalization;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using ValdaLor.Controls;
 using Xunit;
@@ -44,6 +46,26 @@ namespace EasyCSR.Tests
             Assert.Equal("1,234.50", Typed("1234.50", decimals: true));
             Assert.Equal("-0.5", Typed("-0.5", negative: true, decimals: true));
             Assert.Equal("1,234", Typed("1234.56"));
+        }
+
+        [Fact]
+        public void Decimal_ReadsThePeriodWhateverTheCulture()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                using (NumericTextBox box = new NumericTextBox { HasDecimal = true })
+                {
+                    box.Text = "1234.5";
+                    Assert.Equal("1,234.5", box.Text);
+                    Assert.Equal(1234.5d, box.GetValue());
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]

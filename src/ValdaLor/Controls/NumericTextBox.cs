@@ -7,6 +7,7 @@ namespace ValdaLor.Controls
     using System.Collections.Generic;
     using System.Windows.Forms;
     using System.ComponentModel;
+    using System.Globalization;
 
     /// <summary>
     /// Text box that rewrites its own text after every change. Grouping separators are re-applied,
@@ -114,6 +115,7 @@ namespace ValdaLor.Controls
                 // A lone minus is left unformatted so the user can go on typing digits after it.
                 if (this.Text == "-")
                 {
+                    numericValue = 0d;
                     this.TextChanged += new EventHandler(this.NumericTextBox_TextChanged);
                     return;
                 }
@@ -170,24 +172,24 @@ namespace ValdaLor.Controls
                     }
 
                     // Partial entries stay as typed, with a value of 0.
-                    if (digit_result == "" || digit_result == "-" || digit_result == ".")
+                    if (digit_result == "" || digit_result == "-" || digit_result == "." || digit_result == "-.")
                     {
                         numericValue = 0d;
                         this.Text = digit_result;
                     }
                     else
                     {
-                        numericValue = double.Parse(digit_result);
+                        numericValue = double.Parse(digit_result, CultureInfo.InvariantCulture);
                         // The sign is written from has_negative rather than from the value, so
                         // "-0.5" keeps its minus; formatting the floored absolute value alone
                         // would lose it. Format applies to the integer part only, and fraction
                         // digits are appended as typed. For example, 1234567.50 shows as
-                        // 1,234,567.50 with the default Format under comma grouping.
+                        // 1,234,567.50 with the default Format, whatever the culture.
                         long long_number = (long)Math.Floor(Math.Abs(numericValue));
                         this.Text = "";
                         if (acceptNegative && has_negative)
                             this.Text = this.Text + "-";
-                        this.Text = this.Text + long_number.ToString(format);
+                        this.Text = this.Text + long_number.ToString(format, CultureInfo.InvariantCulture);
                         if (hasDecimal && has_decimal_part)
                         {
                             this.Text = this.Text + "." + whole_part;
